@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Help2 : MonoBehaviour
+{
+	public Help2()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Activa()
+	{
+		GetComponent<UnityEngine.MeshRenderer>().enabled = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

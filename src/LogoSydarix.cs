@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LogoSydarix : MonoBehaviour
+{
+	public LogoSydarix()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Loads the "Use" scene.
+	/// </summary>
+	public virtual void NextScene()
+	{
+		Application.LoadLevel("Use");
+	}
+
+	public virtual void Main()
+	{
+	}
+}
