@@ -53,7 +53,7 @@ public class Loading : MonoBehaviour
 
 		if (NumeroLoading == 2) {
 			Activado = true;
-			StartCoroutine(Cam.GetComponent<Camara>().Activo2());
+			Cam.GetComponent<Camara>().StartCoroutine(Cam.GetComponent<Camara>().Activo2());
 
 			UnityEngine.Object.Destroy(transform.parent.gameObject);
 		}
