@@ -3,6 +3,7 @@
 // would. The stand-in prints what a device would show or play, so the output is a transcript.
 using System;
 using UnityEngine;
+using static Scenes;
 
 // The events that each stage's camera animation sends, in this order.
 string[][] events = {
@@ -62,11 +63,4 @@ void Gaze(int n)
 	Send("Spot" + n, "OnTriggerEnter", mirada);
 	Run(2);
 	Send("Loading" + n, "LoadingActivado");
-}
-
-void Send(string name, string method, object value = null) => GameObject.Find(name).SendMessage(method, value);
-
-void Run(float seconds)
-{
-	for (float t = 0; t < seconds; t += 0.25f) PlayerLoop.Frame(0.25f);
 }

@@ -59,6 +59,19 @@ public static class Scenes
 		mirada.transform.parent = camara.transform;
 	}
 
+	/// <summary>
+	/// Runs frames of a quarter of a second for the given time.
+	/// </summary>
+	public static void Run(float seconds)
+	{
+		for (float t = 0; t < seconds; t += 0.25f) PlayerLoop.Frame(0.25f);
+	}
+
+	/// <summary>
+	/// Sends a message to the named object, as an animation event, a trigger or a click does.
+	/// </summary>
+	public static void Send(string name, string method, object value = null) => GameObject.Find(name).SendMessage(method, value);
+
 	private static T New<T>(string name, params Type[] others) where T : Component
 	{
 		var gameObject = new GameObject(name);

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The stand-in's state is static, as Unity's is: one test at a time, each from a fresh scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,13 +13,6 @@ public class RideTests
 		Scenes.Open(scene);
 		Run(0.25f);
 	}
-
-	private static void Run(float seconds)
-	{
-		for (float t = 0; t < seconds; t += 0.25f) PlayerLoop.Frame(0.25f);
-	}
-
-	private static void Send(string name, string method, object value = null) => GameObject.Find(name).SendMessage(method, value);
 
 	private static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
