@@ -41,7 +41,7 @@ public class Camara : MonoBehaviour
 		// Resets "Punto" each run so stage 9 stays locked until stage 8 has been reached in this
 		// session.
 		UnityEngine.PlayerPrefs.SetInt("Punto", 0);
-		anim = (UnityEngine.Animator)GetComponent(typeof(UnityEngine.Animator));
+		anim = GetComponent<UnityEngine.Animator>();
 	}
 
 	public virtual void Update()

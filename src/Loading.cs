@@ -18,7 +18,7 @@ public class Loading : MonoBehaviour
 
 	public virtual void Start()
 	{
-		anim = (UnityEngine.Animator)GetComponent(typeof(UnityEngine.Animator));
+		anim = GetComponent<UnityEngine.Animator>();
 	}
 
 	public virtual void Update()

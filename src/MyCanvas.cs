@@ -12,7 +12,7 @@ public class MyCanvas : MonoBehaviour
 
 	public virtual void Start()
 	{
-		anim = (UnityEngine.Animator)GetComponent(typeof(UnityEngine.Animator));
+		anim = GetComponent<UnityEngine.Animator>();
 	}
 
 	public virtual void Update()

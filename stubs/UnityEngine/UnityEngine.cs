@@ -85,8 +85,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
 		internal void Say(string what) => PlayerLoop.Say(gameObject.name + ": " + what);
 	}
 
