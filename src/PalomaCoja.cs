@@ -25,18 +25,15 @@ public class PalomaCoja : MonoBehaviour
 	{
 		// While Vuela is true the bird climbs every frame, 30 units per second forward on z and 20
 		// units per second up.
-		bool ae = true;
-		if (Vuela == ae) {
+		if (Vuela) {
 			UnityEngine.Vector3 posicion = transform.position;
-			posicion.z = transform.position.z + UnityEngine.Time.deltaTime * 30;
-			transform.position = posicion;
-			posicion = transform.position;
-			posicion.y = transform.position.y + UnityEngine.Time.deltaTime * 20;
+			posicion.z += UnityEngine.Time.deltaTime * 30;
+			posicion.y += UnityEngine.Time.deltaTime * 20;
 			transform.position = posicion;
 		}
 
 		// The take-off animation starts once the camera is closer than 23 units.
-		if (!(UnityEngine.Vector3.Distance(this.Camara.transform.position, transform.position) >= 23)) anim.SetBool("Vuela", true);
+		if (UnityEngine.Vector3.Distance(this.Camara.transform.position, transform.position) < 23) anim.SetBool("Vuela", true);
 	}
 
 	/// <summary>
