@@ -167,55 +167,55 @@ public class Camara : MonoBehaviour
 	/// </summary>
 	public virtual void MataHelper1()
 	{
-		UnityEngine.Object.Destroy(Helper1.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper1);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper2()
 	{
-		UnityEngine.Object.Destroy(Helper2.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper2);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper3()
 	{
-		UnityEngine.Object.Destroy(Helper3.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper3);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper4()
 	{
-		UnityEngine.Object.Destroy(Helper4.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper4);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper5()
 	{
-		UnityEngine.Object.Destroy(Helper5.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper5);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper6()
 	{
-		UnityEngine.Object.Destroy(Helper6.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper6);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper7()
 	{
-		UnityEngine.Object.Destroy(Helper7.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper7);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper8()
 	{
-		UnityEngine.Object.Destroy(Helper8.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper8);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 
 	public virtual void MataHelper9()
 	{
-		UnityEngine.Object.Destroy(Helper9.gameObject, 0);
+		UnityEngine.Object.Destroy(Helper9);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
 

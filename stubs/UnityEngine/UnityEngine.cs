@@ -51,8 +51,6 @@ namespace UnityEngine
 			PlayerLoop.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
-
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 		public Component AddComponent(Type type)
