@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class AdsScript : MonoBehaviour
 {
-	public AdsScript()
-	{
-	}
-
 	/// <summary>
 	/// Waits half a second after the scene starts, then loads the "Again" scene; nothing else runs
 	/// here.

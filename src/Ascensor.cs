@@ -6,10 +6,6 @@ public class Ascensor : MonoBehaviour
 {
 	public UnityEngine.Animator anim;
 
-	public Ascensor()
-	{
-	}
-
 	public virtual void Start()
 	{
 		anim = GetComponent<UnityEngine.Animator>();

@@ -32,10 +32,6 @@ public class Camara : MonoBehaviour
 
 	public UnityEngine.Animator anim;
 
-	public Camara()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Resets "Punto" each run so stage 9 stays locked until stage 8 has been reached in this

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class CountDown : MonoBehaviour
 {
-	public CountDown()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

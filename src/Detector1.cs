@@ -8,10 +8,6 @@ public class Detector1 : MonoBehaviour
 
 	private bool Sonando;
 
-	public Detector1()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Help2 : MonoBehaviour
 {
-	public Help2()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

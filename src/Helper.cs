@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Helper : MonoBehaviour
 {
-	public Helper()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

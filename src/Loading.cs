@@ -12,10 +12,6 @@ public class Loading : MonoBehaviour
 
 	private bool Activado;
 
-	public Loading()
-	{
-	}
-
 	public virtual void Start()
 	{
 		anim = GetComponent<UnityEngine.Animator>();

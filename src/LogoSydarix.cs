@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class LogoSydarix : MonoBehaviour
 {
-	public LogoSydarix()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class MyCambas : MonoBehaviour
 {
-	public MyCambas()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -6,10 +6,6 @@ public class MyCanvas : MonoBehaviour
 {
 	public UnityEngine.Animator anim;
 
-	public MyCanvas()
-	{
-	}
-
 	public virtual void Start()
 	{
 		anim = GetComponent<UnityEngine.Animator>();

@@ -12,10 +12,6 @@ public class PalomaCoja : MonoBehaviour
 
 	public UnityEngine.GameObject Camara;
 
-	public PalomaCoja()
-	{
-	}
-
 	public virtual void Start()
 	{
 		anim = GetComponent<UnityEngine.Animator>();

@@ -18,10 +18,6 @@ public class SonidoAmbiente : MonoBehaviour
 
 	public UnityEngine.AudioClip PasoSound;
 
-	public SonidoAmbiente()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
