@@ -17,8 +17,4 @@ public class AdsScript : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -23,8 +23,4 @@ public class Ascensor : MonoBehaviour
 		anim.SetBool("Mueve", true);
 		GetComponent<UnityEngine.AudioSource>().Play();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -214,8 +214,4 @@ public class Camara : MonoBehaviour
 		UnityEngine.Object.Destroy(Helper9);
 		UnityEngine.PlayerPrefs.SetInt("Visible", 0);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

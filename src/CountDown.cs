@@ -68,8 +68,4 @@ public class CountDown : MonoBehaviour
 		GetComponent<UnityEngine.TextMesh>().text = "Loading...";
 		Application.LoadLevel("Motor");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

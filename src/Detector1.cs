@@ -46,8 +46,4 @@ public class Detector1 : MonoBehaviour
 			LoadingObj.GetComponent<Loading>().Sale();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

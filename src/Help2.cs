@@ -16,8 +16,4 @@ public class Help2 : MonoBehaviour
 	{
 		GetComponent<UnityEngine.MeshRenderer>().enabled = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

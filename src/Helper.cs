@@ -17,8 +17,4 @@ public class Helper : MonoBehaviour
 		if (UnityEngine.PlayerPrefs.GetInt("Visible") == 0) GetComponent<UnityEngine.SpriteRenderer>().enabled = true;
 		if (UnityEngine.PlayerPrefs.GetInt("Visible") == 1) GetComponent<UnityEngine.SpriteRenderer>().enabled = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

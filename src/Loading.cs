@@ -113,8 +113,4 @@ public class Loading : MonoBehaviour
 			Cam.GetComponent<Camara>().Activo10();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -19,8 +19,4 @@ public class LogoSydarix : MonoBehaviour
 	{
 		Application.LoadLevel("Use");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

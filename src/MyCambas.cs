@@ -24,8 +24,4 @@ public class MyCambas : MonoBehaviour
 	{
 		Application.Quit();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

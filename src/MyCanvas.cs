@@ -27,8 +27,4 @@ public class MyCanvas : MonoBehaviour
 	{
 		anim.SetBool("Visible", false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

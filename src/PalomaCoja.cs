@@ -42,8 +42,4 @@ public class PalomaCoja : MonoBehaviour
 		GetComponent<UnityEngine.AudioSource>().PlayOneShot(SonidoVuela, 1);
 		UnityEngine.Object.Destroy(gameObject, 10);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

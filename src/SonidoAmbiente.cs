@@ -73,8 +73,4 @@ public class SonidoAmbiente : MonoBehaviour
 	{
 		GetComponent<UnityEngine.AudioSource>().PlayOneShot(Caida, 1);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
