@@ -61,9 +61,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-
-		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
+		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 
 		// Calls the method on every behaviour of the object that has it, as animation events and
 		// trigger messages do; one that returns IEnumerator runs as a coroutine.
